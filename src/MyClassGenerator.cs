@@ -1,0 +1,27 @@
+namespace SelectableVirtualListTest {
+    using SelectableVirtualList;
+
+    public class MyClassGenerator : IObjectGenerator<MyClass> {
+        public const int ItemCount = 1000;
+        private readonly int _count;
+
+        public MyClassGenerator() {
+            _count = ItemCount;
+        }
+
+        public int Count {
+            get { return _count; }
+        }
+
+        public MyClass CreateObject(int index) {
+            // IDs run downwards, so index 0 holds ID 1000 and index 999 holds ID 1; for example,
+            // index 100 gives ID 900.
+            return new MyClass(ItemCount - index);
+        }
+        public int IndexOf(MyClass myObject) {
+            // This inverts CreateObject, so ID 10 maps to 990. IDs above 1000 give -1, but ID 0 or
+            // a negative ID gives 1000 or more, beyond the last index.
+            return ItemCount - myObject.ID >= 0 ? ItemCount - myObject.ID : -1;
+        }
+    }
+}
