@@ -19,9 +19,8 @@ namespace SelectableVirtualListTest {
             return new MyClass(ItemCount - index);
         }
         public int IndexOf(MyClass myObject) {
-            // This inverts CreateObject, so ID 10 maps to 990. IDs above 1000 give -1, but ID 0 or
-            // a negative ID gives 1000 or more, beyond the last index.
-            return ItemCount - myObject.ID >= 0 ? ItemCount - myObject.ID : -1;
+            // This inverts CreateObject, so ID 10 maps to 990. An ID outside 1 to 1000 gives -1.
+            return myObject.ID >= 1 && myObject.ID <= ItemCount ? ItemCount - myObject.ID : -1;
         }
     }
 }

@@ -15,5 +15,15 @@ namespace SelectableVirtualListTest {
             Assert.That(list.IndexOf(list.GetAt(1)), Is.EqualTo(1));
 
         }
+
+        [Test] public void LaterPageWithoutCountAndOutOfRange() {
+            var list = new PagedEmployeeRepository();
+            // Position 25 lies on the third page, read here before Count is ever called.
+            Assert.That(list.IndexOf(list.GetAt(25)), Is.EqualTo(25));
+            Assert.That(list.IndexOf(new Employee(-1, "Nobody")), Is.EqualTo(-1));
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => list.GetAt(list.Count()));
+            // A whole page before the start, which must not wrap round to the first page.
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => list.GetAt(-PagedEmployeeRepository.PageSize));
+        }
     }
 }

@@ -23,10 +23,9 @@ namespace SelectableVirtualListTest {
         public void SelectedVirtualListSelectAll() {
             _list.SelectAll();
 
-            // After the first removal the list holds 999 items, so index 999 is already past the
-            // end. The expected 998 selected items depends on how the list handles that call.
+            // After the first removal the list holds 999 items, so the last one is at index 998.
             _list.RemoveAt(0);
-            _list.RemoveAt(999);
+            _list.RemoveAt(998);
             Assert.That(_list.SelectedList.Count, Is.EqualTo(998));
         }
 
@@ -93,6 +92,26 @@ namespace SelectableVirtualListTest {
             _list.DeSelectAll();
             Expect(_list[0].IsSelected, False);
             Expect(_list[999].IsSelected, False);
+        }
+
+        [Test]
+        public void SelectedListFollowsEachItem() {
+            // With no flag on, only the item selected by hand counts; after select all, clearing one
+            // item leaves the others selected.
+            _list[5].IsSelected = true;
+            Assert.That(_list.SelectedList.Count, Is.EqualTo(1));
+            _list.SelectAll();
+            _list[0].IsSelected = false;
+            Assert.That(_list.SelectedList.Count, Is.EqualTo(999));
+        }
+
+        [Test]
+        public void FlagOffOnlyClearsIt() {
+            _list.SelectAll();
+            var item = _list[0];
+            _list.SelectAllFlagOn = false;
+            Expect(_list.DeSelectAllFlagOn, False);
+            Expect(item.IsSelected, True);
         }
 
         [Test]

@@ -147,6 +147,14 @@ namespace SelectableVirtualListTest {
 			Expect(_list.Contains(me), False);
 		}
 
+        [Test]
+        public void OutOfRange() {
+            // Positions are those of the list as it stands: after one removal, 999 is past the end.
+            _list.RemoveAt(0);
+            Assert.Throws<ArgumentOutOfRangeException>(() => _list.RemoveAt(999));
+            Assert.Throws<ArgumentOutOfRangeException>(() => { var item = _list[-1]; });
+        }
+
 	    [Test]
 		public void IndexOfInRange() {
 			var me = new MyClass(10);
@@ -247,9 +255,9 @@ namespace SelectableVirtualListTest {
             _list.RemoveAt(5);
             _list.RemoveAt(6);
 
-            Expect(_list[0].ID, EqualTo(998));
-            Expect(_list[1].ID, EqualTo(996));
-            Expect(_list[2].ID, EqualTo(993));
+            Expect(_list[0].ID, EqualTo(999));
+            Expect(_list[1].ID, EqualTo(997));
+            Expect(_list[2].ID, EqualTo(996));
         }
 
         [Test]
@@ -261,7 +269,7 @@ namespace SelectableVirtualListTest {
 
 			myEnumerator.MoveNext();
 			if (myEnumerator.Current != null)
-				Expect(myEnumerator.Current.ID, EqualTo(999));
+				Expect(myEnumerator.Current.ID, EqualTo(1000));
         }
     }
 }
