@@ -39,7 +39,7 @@ namespace SelectableVirtualListTest {
 		private void LoadFirstElement() {
 			// Reading through the indexer is what fills the cache slot; the value itself is
 			// unused.
-			var hackElement = _list[0];
+			_ = _list[0];
 		}
 
 		[Test]
